@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GloriousGame : MonoBehaviour {
+	
+	public string loadLevel;
+	public string gameName;
+	public int gameNumber;
+	public Texture gameSpash;
+	public string gameDescription = "This Game has no description";
+	
+}
