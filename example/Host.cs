@@ -58,7 +58,7 @@ public class Host {
 		game.loadLevel = level;
 		game.gameName = name;
 		game.gameNumber = number;
-		game.gameSpash = new Texture(name+" Splash");
+		game.gameSplash = new Texture(name+" Splash");
 		game.gameDescription = description;
 		return game;
 	}

@@ -21,7 +21,7 @@ public class GameSelectScript : MonoBehaviour {
 		// IF current game isn't -1, which is the default.
 		if(currentGame != -1) {
 			// Draw the background image for the game
-			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),games[currentGame].gameSpash);
+			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),games[currentGame].gameSplash);
 			
 			// play button
 			if(GUI.Button(new Rect(400,500,200,50),"PLAY!")) {
