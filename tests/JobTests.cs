@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// one test a job of ../shared/JOBS.md, through the host's levels and frames
+// one test a job of the program, through the host's levels and frames
 public class JobTests {
 	
 	// the key shown over a player, read as he reads it
